@@ -1,0 +1,12 @@
+using Newtonsoft.Json.Converters;
+
+namespace DGCClient.Converters.Json
+{
+    public class DateFormatConverter : IsoDateTimeConverter
+    {
+        public DateFormatConverter(string format)
+        {
+            DateTimeFormat = format;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace DGCClient.Models.DigitalGreenCertificate.Vaccination
+{
+    public class Manufacturer
+    {
+        public int Id
+        {
+            get;
+            set;
+        }
+
+        public string Name
+        {
+            get;
+            set;
+        }
+
+        public string Code
+        {
+            get;
+            set;
+        }
+    }
+}
