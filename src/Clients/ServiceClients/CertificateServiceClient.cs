@@ -27,7 +27,7 @@ namespace DGCClient.Clients.ServiceClients
             if (String.IsNullOrEmpty(certificate))
                 throw new ArgumentException("certificate is null or empty", nameof(certificate));
 
-            if (type == DCCType.Undefined)
+            if (type == DCCType.Unset)
                 throw new ArgumentException("type is not set", nameof(type));
 
             try
