@@ -78,10 +78,9 @@ namespace DGCClient.Cryptography
                         b = ms.ToArray();
                     }
                 }
-                catch (Exception ex)
+                catch
                 {
-                    System.Windows.Forms.MessageBox.Show(string.Join("\n", ex.GetExceptions().Select(s => s.Message).ToList()) ?? "", "Hinweis ...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                    return cipherText;
+                    throw;
                 }
             }
 
@@ -149,10 +148,9 @@ namespace DGCClient.Cryptography
 
                     return plainText;
                 }
-                catch (Exception ex)
+                catch
                 {
-                    System.Windows.Forms.MessageBox.Show(string.Join("\n", ex.GetExceptions().Select(s => s.Message).ToList()) ?? "", "Hinweis ...", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
-                    return plainText;
+                    throw;
                 }               
             }
         }

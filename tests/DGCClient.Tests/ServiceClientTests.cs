@@ -18,7 +18,11 @@ namespace DGCClient.Tests
             {
                 string token;
                 using (var jwtClient = new JwtServiceClient(address.ToString()))
+                {
                     token = await jwtClient.GetJwtToken("client", "Praxis");
+                    // One client serves several requests, each with its own headers.
+                    Assert.NotEqual(token, await jwtClient.GetJwtToken("client", "Praxis"));
+                }
 
                 var certificate = new TestCertificate
                 {
@@ -41,7 +45,10 @@ namespace DGCClient.Tests
 
                 DigitalGreenCertificateResponse response;
                 using (var certificateClient = new CertificateServiceClient(address.ToString()))
+                {
                     response = await certificateClient.GetCertificate(token, certificate.ToJson(), DCCType.T);
+                    Assert.Equal(64, (await certificateClient.GetCertificateTest(token, certificate.ToJson())).TransactionId.Length);
+                }
 
                 Assert.Equal(64, response.TransactionId.Length);
                 var pdf = Encoding.ASCII.GetString(response.PdfBytes);

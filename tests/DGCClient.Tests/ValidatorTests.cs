@@ -116,6 +116,8 @@ namespace DGCClient.Tests
             vaccination.PersonName.GivenName = "Max";
             vaccination.VaccinationEntry = new List<VaccinationEntry> { Vaccination(), Vaccination() };
             Assert.Single(Messages(new VaccinationCertificateValidator(), vaccination));
+            vaccination.VaccinationEntry = null;
+            Assert.Single(Messages(new VaccinationCertificateValidator(), vaccination));
 
             var recovery = new RecoveryCertificate
             {
@@ -126,6 +128,8 @@ namespace DGCClient.Tests
             var messages = Messages(new RecoveryCertificateValidator(), recovery);
             Assert.Contains("• Gebutrsdatum darf nicht leer sein", messages);
             Assert.Equal(3, messages.Length);
+            recovery.RecoveryEntry = null;
+            Assert.Equal(messages, Messages(new RecoveryCertificateValidator(), recovery));
         }
     }
 }

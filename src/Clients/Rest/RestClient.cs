@@ -45,7 +45,7 @@ namespace DGCClient.Clients.Rest
             };
 
             _client = new HttpClient(handler) { BaseAddress = context.BaseAddress };
-            _client.Timeout = TimeSpan.FromSeconds(30);
+            _client.Timeout = TimeSpan.FromMilliseconds(context.Timeout);
 
             _client.DefaultRequestHeaders.Accept.Clear();
 
@@ -65,21 +65,23 @@ namespace DGCClient.Clients.Rest
         {
             try
             {
+                var request = new HttpRequestMessage(HttpMethod.Get, requestUri);
+
                 if (context != null)
                 {
                     if (!string.IsNullOrEmpty(context.AccesToken))
-                        _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", context.AccesToken);
+                        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", context.AccesToken);
 
                     if (context.Headers != null && context.Headers.Count > 0)
                     {
                         foreach (var item in context.Headers)
                         {
-                            _client.DefaultRequestHeaders.Add(item.Key, item.Value);
+                            request.Headers.Add(item.Key, item.Value);
                         }
                     }
                 }
 
-                HttpResponseMessage response = await _client.GetAsync(requestUri);
+                HttpResponseMessage response = await _client.SendAsync(request);
 
                 if (response.IsSuccessStatusCode)
                     return JsonConvert.DeserializeObject<TResponse>(await response.Content.ReadAsStringAsync());
@@ -96,21 +98,23 @@ namespace DGCClient.Clients.Rest
         {
             try
             {
+                var request = new HttpRequestMessage(HttpMethod.Post, requestUri) { Content = content };
+
                 if (context != null)
                 {
                     if (!string.IsNullOrEmpty(context.AccesToken))
-                        _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", context.AccesToken);
+                        request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", context.AccesToken);
 
                     if (context.Headers != null && context.Headers.Count > 0)
                     {
                         foreach (var item in context.Headers)
                         {
-                            _client.DefaultRequestHeaders.Add(item.Key, item.Value);
+                            request.Headers.Add(item.Key, item.Value);
                         }
                     }
                 }
 
-                HttpResponseMessage response = await _client.PostAsync(requestUri, content);
+                HttpResponseMessage response = await _client.SendAsync(request);
 
                 if (response.IsSuccessStatusCode)
                     return JsonConvert.DeserializeObject<TResponse>(await response.Content.ReadAsStringAsync());

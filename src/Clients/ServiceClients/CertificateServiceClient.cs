@@ -40,8 +40,9 @@ namespace DGCClient.Clients.ServiceClients
 
                 StringContent content = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
 
-                _headers.Add("X-Action", "GetCertificate");
-                _headers.Add("X-Transaction-Id", CryptographyUtilsManager.RandomNumberBytes(32).ToHexString());
+                _headers["X-DateTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
+                _headers["X-Action"] = "GetCertificate";
+                _headers["X-Transaction-Id"] = CryptographyUtilsManager.RandomNumberBytes(32).ToHexString();
 
                 return await _restClient.PostAsync<DigitalGreenCertificateResponse>("/api/certify/v2/issue", content,
                     new ClientRequestContext
@@ -73,8 +74,9 @@ namespace DGCClient.Clients.ServiceClients
 
                 StringContent content = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
 
-                _headers.Add("X-Action", "GetCertificateTest");
-                _headers.Add("X-Transaction-Id", CryptographyUtilsManager.RandomNumberBytes(32).ToHexString());
+                _headers["X-DateTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
+                _headers["X-Action"] = "GetCertificateTest";
+                _headers["X-Transaction-Id"] = CryptographyUtilsManager.RandomNumberBytes(32).ToHexString();
 
                 return await _restClient.PostAsync<DigitalGreenCertificateResponse>("/api/certify/v2/issuetest", content,
                     new ClientRequestContext

@@ -35,8 +35,9 @@ namespace DGCClient.Clients.ServiceClients
 
                 var content = new StringContent(JsonConvert.SerializeObject(cipher), Encoding.UTF8, "application/json");
 
-                _headers.Add("X-Action", "GetJwtToken");
-                _headers.Add("X-Transaction-Id", number.ToHexString());
+                _headers["X-DateTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
+                _headers["X-Action"] = "GetJwtToken";
+                _headers["X-Transaction-Id"] = number.ToHexString();
 
                 return await _restClient.PostAsync<string>("/oauth/token", content,
                     new ClientRequestContext

@@ -22,7 +22,7 @@ namespace DGCClient.Clients.ServiceClients
             _restClient = new RestClient(context);
             _headers = new Dictionary<string, string>()
             {
-                { "X-DateTime",  DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss.fff") }
+                { "X-DateTime",  DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff") }
             };
         }
 

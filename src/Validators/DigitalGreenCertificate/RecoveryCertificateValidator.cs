@@ -14,7 +14,7 @@ namespace DGCClient.Validators.DigitalGreenCertificate
             RuleFor(x => x.DateOfBirth).SetValidator(new DateOfBirthValidator());
 
             // Exactly one recovery entry is required. This rule has no custom message.
-            RuleFor(x => x.RecoveryEntry).Must(list => list.Count == 1);
+            RuleFor(x => x.RecoveryEntry).Must(list => list?.Count == 1);
 
             RuleForEach(x => x.RecoveryEntry).SetValidator(new RecoveryEntryValidator());
         }

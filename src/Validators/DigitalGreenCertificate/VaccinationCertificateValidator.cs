@@ -12,7 +12,7 @@ namespace DGCClient.Validators.DigitalGreenCertificate
             RuleFor(x => x.DateOfBirth).SetValidator(new DateOfBirthValidator());
 
             // Exactly one vaccination entry is required. This rule has no custom message.
-            RuleFor(x => x.VaccinationEntry).Must(list => list.Count == 1);
+            RuleFor(x => x.VaccinationEntry).Must(list => list?.Count == 1);
 
             RuleForEach(x => x.VaccinationEntry).SetValidator(new VaccinationEntryValidator());
         }
