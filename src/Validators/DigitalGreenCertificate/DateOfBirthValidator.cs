@@ -15,7 +15,7 @@ namespace DGCClient.Validators.DigitalGreenCertificate
             // NotEmpty on a DateTime rejects only default(DateTime).
             RuleFor(x => x).NotEmpty().WithMessage("• Gebutrsdatum darf nicht leer sein");
 
-            RuleFor(x => x).Must(IsDateAfterToday).WithMessage("• Geburtsdatum darf nicht in der Zukunft liegen");
+            RuleFor(x => x).Must(IsDateNotInFuture).WithMessage("• Geburtsdatum darf nicht in der Zukunft liegen");
 
             // Both bounds are inclusive and compared by calendar day, so any time of day on today
             // passes.
@@ -26,7 +26,7 @@ namespace DGCClient.Validators.DigitalGreenCertificate
         /// <summary>
         /// Returns true when the date is today or earlier, so the rule fails only for future dates.
         /// </summary>
-        private bool IsDateAfterToday(DateTime date)
+        private bool IsDateNotInFuture(DateTime date)
         {
             return date.Date <= (DateTime.Today.Date);
         }

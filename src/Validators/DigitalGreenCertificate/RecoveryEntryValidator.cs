@@ -18,15 +18,14 @@ namespace DGCClient.Validators.DigitalGreenCertificate
 
             RuleFor(x => x.FirstPositiveTest).NotEmpty().WithMessage("• Datum erster positiver Test darf nicht leer sein");
 
-            RuleFor(x => x.FirstPositiveTest).Must(IsDateAfterToday)
+            RuleFor(x => x.FirstPositiveTest).Must(IsDateNotInFuture)
                 .WithMessage("• Datum erster positiver Test darf nicht in der Zukunft liegen");
 
             RuleFor(x => x.ValidFrom).NotEmpty().WithMessage("• Datum Gültig ab darf nicht leer sein");
 
             RuleFor(x => x.ValidUntil).NotEmpty().WithMessage("• Datum Gültig bis darf nicht leer sein");
 
-            // Receives ValidFrom, not FirstPositiveTest. If either date is null, the range check
-            // passes.
+            // If either date is null, the range check passes.
             RuleFor(x => x).Must(x => IsValidDaysRange(x.ValidFrom, x.ValidUntil, 90))
                 .WithMessage("• Datum Gültig bis darf höchstens 90 Tage nach dem gültig von liegen.");
 
@@ -47,7 +46,7 @@ namespace DGCClient.Validators.DigitalGreenCertificate
             return Regex.Match(id, "^[0-9A-Z]+$").Success;
         }
 
-        private bool IsDateAfterToday(Nullable<DateTime> date)
+        private bool IsDateNotInFuture(DateTime? date)
         {
             // A null date passes here, and NotEmpty reports the missing value instead.
             return !(date?.Date > (DateTime.Today.Date));
@@ -57,11 +56,11 @@ namespace DGCClient.Validators.DigitalGreenCertificate
         /// Whole days only. Example: from 01.01.2021 until 01.04.2021 is 90 days, so it passes.
         /// 02.04.2021 would be 91 days and fails.
         /// </summary>
-        public bool IsValidDaysRange(Nullable<DateTime> firstPositivTest, Nullable<DateTime> until, int maxDays)
+        public bool IsValidDaysRange(DateTime? validFrom, DateTime? until, int maxDays)
         {
-            Nullable<DateTime> untilDate = until?.Date;
-            Nullable<DateTime> firstPositivTestDate = firstPositivTest?.Date;
-            TimeSpan? timeSpan = untilDate - firstPositivTestDate;
+            DateTime? untilDate = until?.Date;
+            DateTime? validFromDate = validFrom?.Date;
+            TimeSpan? timeSpan = untilDate - validFromDate;
             if (timeSpan?.TotalDays > maxDays)
             {                       
                 return false;
@@ -69,10 +68,10 @@ namespace DGCClient.Validators.DigitalGreenCertificate
             return true;
         }
 
-        public bool IsDateBefore(Nullable<DateTime> firstPositivTest, Nullable<DateTime> until)
+        public bool IsDateBefore(DateTime? firstPositivTest, DateTime? until)
         {
-            Nullable<DateTime> untilDate = until?.Date;
-            Nullable<DateTime> firstPositivTestDate = firstPositivTest?.Date;
+            DateTime? untilDate = until?.Date;
+            DateTime? firstPositivTestDate = firstPositivTest?.Date;
             // A comparison with null yields false, so a missing date passes.
             return !(untilDate < firstPositivTestDate);
         }

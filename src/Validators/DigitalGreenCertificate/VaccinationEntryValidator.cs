@@ -55,7 +55,7 @@ namespace DGCClient.Validators.DigitalGreenCertificate
                 .WithMessage("• Impfdatum darf nicht leer sein");
 
             RuleFor(x => x.VaccinationDate)
-                .Must(IsDateAfterToday)
+                .Must(IsDateNotInFuture)
                 .WithMessage("• Impfdatum darf nicht in der Zukunft liegen");
         }
 
@@ -68,11 +68,9 @@ namespace DGCClient.Validators.DigitalGreenCertificate
             return regex.Match(id).Success;
         }
 
-        private bool IsDateAfterToday(DateTime? date)
+        private bool IsDateNotInFuture(DateTime? date)
         {
-            DateTime? v = date?.Date;
-            DateTime dt = DateTime.Today.Date;
-            return !v.HasValue || !(v.GetValueOrDefault() > dt);
+            return !(date?.Date > DateTime.Today.Date);
         }
     }
 }
