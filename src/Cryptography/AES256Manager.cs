@@ -52,7 +52,7 @@ namespace DGCClient.Cryptography
                 throw new ArgumentException("Ungültiger Vektor.");
             }
 
-            byte[] b = null;
+            byte[] cipherBytes = null;
 
             var cipherText = string.Empty;
 
@@ -75,7 +75,7 @@ namespace DGCClient.Cryptography
                                 sw.Write(plainText);
                         }
 
-                        b = ms.ToArray();
+                        cipherBytes = ms.ToArray();
                     }
                 }
                 catch
@@ -84,9 +84,9 @@ namespace DGCClient.Cryptography
                 }
             }
 
-            if (b != null)
+            if (cipherBytes != null)
             {
-                cipherText = Convert.ToBase64String(b);
+                cipherText = Convert.ToBase64String(cipherBytes);
             }          
 
             return cipherText;
@@ -141,8 +141,8 @@ namespace DGCClient.Cryptography
                     {
                         using (CryptoStream cs = new CryptoStream(ms, decrypt, CryptoStreamMode.Read))
                         {
-                            using (StreamReader sw = new StreamReader(cs))
-                                plainText = sw.ReadToEnd();
+                            using (StreamReader sr = new StreamReader(cs))
+                                plainText = sr.ReadToEnd();
                         }
                     }
 
@@ -157,12 +157,12 @@ namespace DGCClient.Cryptography
 
         private static string GetIv(string symmetricKey)
         {
-            var bytes = System.Convert.FromBase64String(symmetricKey);
+            var bytes = Convert.FromBase64String(symmetricKey);
 
             var truncArray = new byte[16];
             Array.Copy(bytes, 0, truncArray, 0, 16);
 
-            return System.Convert.ToBase64String(truncArray);
+            return Convert.ToBase64String(truncArray);
         }
     }
 }

@@ -23,9 +23,9 @@ namespace DGCClient.Cryptography
             }
         }
 
-        public static string RandomNumberString(int lenght)
+        public static string RandomNumberString(int length)
         {
-            var data = new byte[lenght];
+            var data = new byte[length];
 
             using (var generator = RandomNumberGenerator.Create())
             {
@@ -35,9 +35,9 @@ namespace DGCClient.Cryptography
             return Convert.ToBase64String(data);
         }
 
-        public static byte[] RandomNumberBytes(int lenght)
+        public static byte[] RandomNumberBytes(int length)
         {
-            var data = new byte[lenght];
+            var data = new byte[length];
 
             using (var generator = RandomNumberGenerator.Create())
             {

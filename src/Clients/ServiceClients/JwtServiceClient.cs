@@ -26,18 +26,18 @@ namespace DGCClient.Clients.ServiceClients
 
             try
             {
-                var number = CryptographyUtilsManager.RandomNumberBytes(32);
+                var key = CryptographyUtilsManager.RandomNumberBytes(32);
 
                 var data = new { clientId = clientId, clientName = clientName };
 
                 var cipher = AES256Manager.Encrypt(JsonConvert.SerializeObject(data),
-                    Convert.ToBase64String(number));
+                    Convert.ToBase64String(key));
 
                 var content = new StringContent(JsonConvert.SerializeObject(cipher), Encoding.UTF8, "application/json");
 
                 _headers["X-DateTime"] = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss.fff");
                 _headers["X-Action"] = "GetJwtToken";
-                _headers["X-Transaction-Id"] = number.ToHexString();
+                _headers["X-Transaction-Id"] = key.ToHexString();
 
                 return await _restClient.PostAsync<string>("/oauth/token", content,
                     new ClientRequestContext
