@@ -7,9 +7,9 @@ namespace DGCClient.Helper
     {
         public static bool IsShown(string formName)
         {
-            foreach (var form in Application.OpenForms.Cast<Form>().Select(f => f.Name))
+            foreach (var name in Application.OpenForms.Cast<Form>().Select(f => f.Name))
             {
-                if(form == formName)
+                if(name == formName)
                 {
                     return true;
                 }

@@ -37,11 +37,11 @@ namespace DGCClient.Interop
                 var result = view.Result;
                 view.Dispose();
 
-                return result ?? null;
+                return result;
             }
             catch(Exception ex)
             {
-                MessageBox.Show(string.Join("\n", ex.GetExceptions().Select(s => s.Message).ToList()) ?? "", "Hinweis ...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Join("\n", ex.GetExceptions().Select(s => s.Message)), "Hinweis ...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
 
             return null;

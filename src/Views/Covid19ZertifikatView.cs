@@ -167,7 +167,7 @@ namespace DGCClient.Views
             }
             catch (Exception ex)
             {
-                MessageBox.Show(string.Join("\n", ex.GetExceptions().Select(s => s.Message).ToList()) ?? "", "Hinweis ...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(string.Join("\n", ex.GetExceptions().Select(s => s.Message)), "Hinweis ...", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 SetBusy(false);
             }
         }
